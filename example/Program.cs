@@ -13,6 +13,12 @@ namespace MxWebPart.Example
     {
         public static void Main(string[] args)
         {
+            Render(args, Console.Out);
+            Console.Out.Flush();
+        }
+
+        public static void Render(string[] args, TextWriter writer)
+        {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
             HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(args[0]), new string[0]);
 
@@ -22,7 +28,7 @@ namespace MxWebPart.Example
             part.cmdName = args[3];
             part.portletHeight = args[4];
 
-            HtmlTextWriter output = new HtmlTextWriter(Console.Out);
+            HtmlTextWriter output = new HtmlTextWriter(writer);
             part.RenderControl(output);
             output.Flush();
         }

@@ -1,24 +1,14 @@
 namespace MxWebPart.Tests
 {
     using System.IO;
-    using System.Security.Principal;
-    using System.Web;
-    using System.Web.UI;
     using Xunit;
 
     public class MxWebPartDriverTests
     {
         private static string Render(string user, string cmdName, string portletHeight)
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
-            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(user), new string[0]);
-            MxWebPartDriver part = new MxWebPartDriver();
-            part.emxURL = "http://127.0.0.1:8080/app/";
-            part.portletSupportPage = "support.jsp";
-            part.cmdName = cmdName;
-            part.portletHeight = portletHeight;
             StringWriter text = new StringWriter();
-            part.RenderControl(new HtmlTextWriter(text));
+            MxWebPart.Example.Program.Render(new[] { user, "http://127.0.0.1:8080/app/", "support.jsp", cmdName, portletHeight }, text);
             return text.ToString();
         }
 
