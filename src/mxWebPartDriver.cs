@@ -92,7 +92,7 @@ namespace MxWebPart
         DefaultValue(""),
         XmlElementAttribute("portletHeight", IsNullable = false),
         ResourcesAttribute(
-            "cmdNameLiteral", "Advanced", "portletHeight"), Browsable(true)]
+            "portletHeightLiteral", "Advanced", "portletHeight"), Browsable(true)]
         public string portletHeight
         {
             get
