@@ -47,7 +47,7 @@ namespace MxWebPart
             // The whole URL and the height are attribute-encoded so quotes or "<" cannot end the
             // attribute; HTML decoding gives the browser back the URL as built.
             string iframeTag = "\n<iframe height=\"" + HttpUtility.HtmlAttributeEncode(portletHeight) + "\" width=\"100%\" src=\"" + HttpUtility.HtmlAttributeEncode(_portletSupportUrl) + "\"></iframe>\n";
-            output.Write(iframeTag.ToString());
+            output.Write(iframeTag);
         }
 
         // All connection information that will be serialized and displayed in the EditControl
