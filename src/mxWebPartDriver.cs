@@ -31,10 +31,9 @@ namespace MxWebPart
             // with one, goes through whole with an empty domain.
             if (domainslashPos > 0)
             {
-                string slash = "\\";
                 // Split breaks at every backslash, so "CORP\jdoe" gives domain "CORP" and user
                 // "jdoe"; any text after a second backslash is dropped.
-                string[] split = _userName.Split(slash.ToCharArray());
+                string[] split = _userName.Split('\\');
                 domain = split[0]; //domain
                 _userName = split[1]; //username
             }
