@@ -21,11 +21,11 @@ namespace MxWebPart
         {
             // Renders one iframe whose page receives the command, the bare user name and its
             // domain as query values; the frame is 100% wide and as tall as portletHeight.
-            string _userName = System.Web.HttpContext.Current.User.Identity.Name;
+            string userName = System.Web.HttpContext.Current.User.Identity.Name;
 
             //strip the domain from username if there is one.
             string domain = "";
-            int domainslashPos = _userName.IndexOf('\\');
+            int domainslashPos = userName.IndexOf('\\');
 
             // Only a backslash after the first character counts; a name without one, or starting
             // with one, goes through whole with an empty domain.
@@ -33,19 +33,19 @@ namespace MxWebPart
             {
                 // Split breaks at every backslash, so "CORP\jdoe" gives domain "CORP" and user
                 // "jdoe"; any text after a second backslash is dropped.
-                string[] split = _userName.Split('\\');
+                string[] split = userName.Split('\\');
                 domain = split[0]; //domain
-                _userName = split[1]; //username
+                userName = split[1]; //username
             }
 
             // Each value is URL-encoded so a "&" or "=" in it cannot start a new query parameter;
             // emxURL and portletSupportPage go in unencoded and must join into a URL with no "?"
             // of its own.
-            string _portletSupportUrl = emxURL + portletSupportPage + "?_commandName=" + HttpUtility.UrlEncode(cmdName) + "&_remoteUser=" + HttpUtility.UrlEncode(_userName) + "&_domain=" + HttpUtility.UrlEncode(domain);
+            string portletSupportUrl = emxURL + portletSupportPage + "?_commandName=" + HttpUtility.UrlEncode(cmdName) + "&_remoteUser=" + HttpUtility.UrlEncode(userName) + "&_domain=" + HttpUtility.UrlEncode(domain);
 
             // The whole URL and the height are attribute-encoded so quotes or "<" cannot end the
             // attribute; HTML decoding gives the browser back the URL as built.
-            string iframeTag = "\n<iframe height=\"" + HttpUtility.HtmlAttributeEncode(portletHeight) + "\" width=\"100%\" src=\"" + HttpUtility.HtmlAttributeEncode(_portletSupportUrl) + "\"></iframe>\n";
+            string iframeTag = "\n<iframe height=\"" + HttpUtility.HtmlAttributeEncode(portletHeight) + "\" width=\"100%\" src=\"" + HttpUtility.HtmlAttributeEncode(portletSupportUrl) + "\"></iframe>\n";
             output.Write(iframeTag);
         }
 
